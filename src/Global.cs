@@ -60,3 +60,18 @@ public class RemoveParachot : MonoBehaviour {
 public class PositionPoints {
     public Transform[] points;
 }
+
+/// <summary>
+/// State the game's scripts share.
+/// </summary>
+public static class Global {
+	public const string PASSWORD = "level-prefs";
+	public static bool IS_DEBUG_MODE = false;
+	public static bool ismainMenu;
+	public static bool isGameStart;
+	public static bool useTimer;
+	public static int targetKill;
+	public static int totalBulletShot;
+	public static float playerHealth = 100;
+	public static float playerHealthDecRatio;
+}
