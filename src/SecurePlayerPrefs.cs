@@ -13,7 +13,7 @@ public static class SecurePlayerPrefs
 	{
 		using (Aes aes = Aes.Create())
 		{
-			aes.Key = SHA256.HashData(Encoding.UTF8.GetBytes(password));
+			aes.Key = Key(password);
 			byte[] cipher = aes.EncryptCbc(Encoding.UTF8.GetBytes(value), aes.IV);
 			PlayerPrefs.SetString(key, Convert.ToBase64String(aes.IV) + Convert.ToBase64String(cipher));
 		}
@@ -28,11 +28,16 @@ public static class SecurePlayerPrefs
 		string saved = PlayerPrefs.GetString(key);
 		using (Aes aes = Aes.Create())
 		{
-			aes.Key = SHA256.HashData(Encoding.UTF8.GetBytes(password));
+			aes.Key = Key(password);
 			// 16 bytes of IV are 24 Base64 characters.
 			byte[] iv = Convert.FromBase64String(saved.Substring(0, 24));
 			return Encoding.UTF8.GetString(aes.DecryptCbc(Convert.FromBase64String(saved.Substring(24)), iv));
 		}
+	}
+
+	static byte[] Key(string password)
+	{
+		return SHA256.HashData(Encoding.UTF8.GetBytes(password));
 	}
 
 	public static int GetInt(string key, string defaultValue, string password)

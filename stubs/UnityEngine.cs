@@ -40,7 +40,7 @@ namespace UnityEngine
 		}
 
 		public static Object FindObjectOfType(Type type) =>
-			GameObject.Scene.Where(g => g.activeSelf).SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
+			GameObject.ActiveComponents().FirstOrDefault(type.IsInstanceOfType);
 	}
 
 	public class GameObject : Object
@@ -81,6 +81,8 @@ namespace UnityEngine
 			foreach (var c in components.ToArray())
 				if (components.Contains(c)) c.Call(methodName);
 		}
+
+		internal static IEnumerable<Component> ActiveComponents() => Scene.Where(g => g.activeSelf).SelectMany(g => g.components);
 
 		public static GameObject Find(string name) => Scene.FirstOrDefault(g => g.activeSelf && g.name == name);
 
@@ -205,7 +207,7 @@ namespace UnityEngine
 			hit = new RaycastHit();
 			direction = direction * (1 / direction.magnitude);
 			float best = maxDistance;
-			foreach (var box in GameObject.Scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<BoxCollider>())
+			foreach (var box in GameObject.ActiveComponents().OfType<BoxCollider>())
 			{
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
 				for (int i = 0; i < 3; i++)
