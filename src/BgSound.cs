@@ -14,7 +14,6 @@ public class BgSound : MonoBehaviour {
     {
         Player=GameObject.Find("IntaintPlayer(Clone)");
         selectedLevel = SecurePlayerPrefs.GetInt("selectedLevel",  "1",  Global.PASSWORD);
-        selectedLevel = 1;
         if (selectedLevel <= 9)
         {
             AudioSource audio = GetComponent<AudioSource>();

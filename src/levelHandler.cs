@@ -77,10 +77,10 @@ public class levelHandler : MonoBehaviour
         // stretches without touch input.
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         selectedLevel = SecurePlayerPrefs.GetInt("selectedLevel",  "1",  Global.PASSWORD);
-        // Saved levels above 9 are replaced by a random level. The int overload of Random.Range
+        // Saved levels above 10 are replaced by a random level. The int overload of Random.Range
         // excludes its upper bound, so the result is 1 to 8. The new level is saved, so the next
         // load reads it.
-        if (selectedLevel > 9)
+        if (selectedLevel > 10)
         {
             selectedLevel = UnityEngine.Random.Range(1, 9);
             SecurePlayerPrefs.SetString("selectedLevel", selectedLevel + string.Empty, Global.PASSWORD);
@@ -127,7 +127,7 @@ public class levelHandler : MonoBehaviour
 
         else if (selectedLevel == 2)
         {
-            Instantiate(Player, PlayerPosition2.transform.position, Quaternion.Euler(0, 0, 0));
+            GameObject player = Instantiate(Player, PlayerPosition2.transform.position, Quaternion.Euler(0, 0, 0));
             // Level 1's objects are hidden here in case they are active in the scene.
             if (ObjectsShowInLevel1 != null)
             {
@@ -143,8 +143,8 @@ public class levelHandler : MonoBehaviour
                 Global.useTimer = true;
                 timer.targetTime = 120;
             }
-            Player.transform.position = PlayerPosition2.transform.position;
-            Player.transform.rotation = Quaternion.Euler(0, 316, 0);//360-44
+            player.transform.position = PlayerPosition2.transform.position;
+            player.transform.rotation = Quaternion.Euler(0, 316, 0);//360-44
             if (ObjectsShowInLevel2 != null)
             {
                 foreach (GameObject objecttoShow in ObjectsShowInLevel2)
@@ -216,14 +216,14 @@ public class levelHandler : MonoBehaviour
                 }
             }
 
-            Instantiate(Player, PlayerPosition4.transform.position, Quaternion.Euler(0, -10, 0));
+            GameObject player = Instantiate(Player, PlayerPosition4.transform.position, Quaternion.Euler(0, -10, 0));
             timer = GameObject.FindWithTag("Player").GetComponent<Timer>();
             if (timer != null)
             {
                 Global.useTimer = true;
                 timer.targetTime = 120;
             }
-            Player.transform.rotation = Quaternion.Euler(0, 90, 0);
+            player.transform.rotation = Quaternion.Euler(0, 90, 0);
             Global.targetKill = 5;
 
             Global.playerHealthDecRatio = 1f;

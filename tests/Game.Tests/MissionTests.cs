@@ -42,6 +42,8 @@ public class MissionTests
 		handler.gameObject.SetActive(true);
 
 		Assert.Equal(handler.PlayerPosition2.position.x, Player.transform.position.x);
+		Assert.Equal(Quaternion.Euler(0, 316, 0), Player.transform.rotation);
+		Assert.Equal(Quaternion.Euler(0, 0, 0), handler.Player.transform.rotation);
 		Assert.True(handler.ObjectsShowInLevel2[0].activeSelf);
 		Assert.False(handler.ObjectsShowInLevel1[0].activeSelf);
 		Assert.Equal(3, Global.targetKill);
@@ -52,6 +54,9 @@ public class MissionTests
 		Assert.True(handler.healtbar.activeSelf);
 		Assert.False(handler.menuCam.activeSelf);
 		Assert.Same(handler.parentObject, GameObject.Find("GameOn(Clone)").transform.parent);
+
+		Load("4");
+		Assert.Equal(Quaternion.Euler(0, 90, 0), Player.transform.rotation);
 	}
 
 	[Fact]
@@ -66,9 +71,13 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void SavedLevelAbove9_IsReplacedBy1To8AndSaved()
+	public void SavedLevelAbove10_IsReplacedBy1To8AndSaved()
 	{
-		levelHandler handler = Load("12");
+		levelHandler handler = Load("10");
+		Assert.Equal(handler.PlayerPosition10.position.x, Player.transform.position.x);
+		Assert.True(handler.ObjectsShowInLevel10[0].activeSelf);
+
+		handler = Load("12");
 
 		int level = int.Parse(Saved("selectedLevel"));
 		Assert.InRange(level, 1, 8);
