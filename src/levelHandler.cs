@@ -399,10 +399,10 @@ public class levelHandler : MonoBehaviour
         // Called after the level branch, so the Global values it may read already hold this
         // level's values. Unity names instances with a "(Clone)" suffix, which is why this name
         // matches the menu spawned above.
-        GameObject mm = GameObject.Find("GameOn(Clone)");
-        if (mm != null)
+        GameObject gameOnMenu = GameObject.Find("GameOn(Clone)");
+        if (gameOnMenu != null)
         {
-            mm.GetComponent<MissonObjective>().UpdateMissionObjectives();
+            gameOnMenu.GetComponent<MissonObjective>().UpdateMissionObjectives();
         }
 
         // Any stored value other than "False", including the "True" default, leaves sound on.
