@@ -83,7 +83,7 @@ public class levelHandler : MonoBehaviour
         if (selectedLevel > 10)
         {
             selectedLevel = UnityEngine.Random.Range(1, 9);
-            SecurePlayerPrefs.SetString("selectedLevel", selectedLevel + string.Empty, Global.PASSWORD);
+            SecurePlayerPrefs.SetString("selectedLevel", selectedLevel.ToString(), Global.PASSWORD);
         }
         if (healtbar)
         {
